@@ -1,0 +1,53 @@
+using UnityEngine;
+using System.Collections;
+
+public class AmmoTimeBomb : MonoBehaviour
+{
+	public float time = 10;
+	public bool ShowSmoke = false;
+	public Transform SmokePrefab;
+	public Transform explosion;
+	public static bool blow = false;
+	public static bool fire = false; 
+
+	private Transform theClonedExplosion;
+	private Transform theClonedSmoke;
+	
+	void Awake()
+	{
+		blow = false;
+		fire = false;
+	}
+	
+	void Update ()
+	{
+		if (blow)
+		{
+			// Once blow is set, every later frame starts both coroutines again, so several timers
+			// can run until the object is destroyed.
+			StartCoroutine(StartSmoke());
+			StartCoroutine (pop());
+
+			GameObject obstacle = GameObject.Find("Ammo Barrier");
+			Destroy(obstacle);
+		}
+	}
+
+////	Bomb pre-detonation timer                     ////
+	IEnumerator pop()
+	{
+		// With the default time of 10 the wait is 1 second; a time under 9 gives a negative wait.
+		yield return new WaitForSeconds(time-9);
+		Destroy(gameObject);
+		theClonedExplosion = Instantiate(explosion, transform.position, transform.rotation) as Transform;
+	}
+
+	IEnumerator StartSmoke()
+	{
+		if (ShowSmoke) 
+		{
+			yield return new WaitForSeconds(time-9);
+			theClonedSmoke = Instantiate(SmokePrefab, transform.position, transform.rotation) as Transform;
+		}
+	}
+}

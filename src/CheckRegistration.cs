@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CheckRegistration : MonoBehaviour {
+		
+	/// <summary>
+	/// This Update has no body.
+	/// </summary>
+	void Update () {
+		
+	}
+}

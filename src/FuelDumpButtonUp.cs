@@ -1,0 +1,36 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using UnityScript.Lang;
+[System.Serializable]
+public class FuelDumpButtonUp : MonoBehaviour
+{
+	public Transform buttonDown;
+	private Vector3 POS;
+	public FuelDumpButtonUp()
+	{
+	}
+	public void Awake()
+	{
+		this.POS = base.transform.position;
+	}
+	public IEnumerator OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "Player")
+		{
+			System.Object replaceButton = UnityEngine.Object.Instantiate(buttonDown, POS, base.transform.rotation);
+			audio.Play();
+			yield return new WaitForSeconds(0.5f);
+			FuelDumpTank.blow = true;
+			// Dropping the count to 1 makes FuelDumpButtonDown swap itself back up.
+			ExplodeOnImpact.EnemiesRemaining = ExplodeOnImpact.EnemiesRemaining - 1;
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+	public void Main()
+	{
+	}
+}

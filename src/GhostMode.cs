@@ -1,0 +1,60 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class GhostMode : MonoBehaviour
+{
+
+    Transform engine;
+    Transform car;
+    Material origMat;
+    public Material mat;
+
+    public GhostMode()
+    {
+    }
+
+    public void Awake()
+    {
+        engine = GameObject.Find("Engine").transform;
+        car = GameObject.Find("Fuel Car").transform;
+        origMat = engine.renderer.material;
+    }
+
+    // Update is called once per frame
+    public void Update()
+    {
+        transform.Rotate(0, 0, 1);
+    }
+
+    /// <summary>
+    /// Fires for any collider entering, not only the car.
+    /// </summary>
+    public IEnumerator OnTriggerEnter()
+    {
+        engine.renderer.material = mat;
+        engine.collider.isTrigger = true;
+        car.renderer.material = mat;
+        car.collider.isTrigger = true;
+        MoveAround.ghost = true;
+        // Moved 200 units up instead of destroyed, so the coroutine keeps running while the pickup
+        // is out of reach.
+        float Oldy = transform.position.y + 200;
+        Vector3 destination = transform.position;
+        destination.y = Oldy;
+        transform.position = destination;
+        // Ghost mode lasts 120 s in total: 115 s, then the engine sound as a warning, then 5 s
+        // more.
+        yield return new WaitForSeconds(115);
+        engine.audio.Play();
+        yield return new WaitForSeconds(5);
+        // Both engine and car get the engine's original material back, since only that one was
+        // saved.
+        engine.renderer.material = origMat;
+        engine.collider.isTrigger = false;
+        car.renderer.material = origMat;
+        car.collider.isTrigger = false;
+        MoveAround.ghost = false;
+        Destroy(gameObject);
+    }
+}

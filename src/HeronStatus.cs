@@ -1,0 +1,11 @@
+using System;
+[System.Serializable]
+public enum HeronStatus
+{
+	/// <summary>
+	/// Movement states for a heron.
+	/// </summary>
+	Idle,
+	Walking,
+	Running,
+}

@@ -1,0 +1,31 @@
+using System.Collections;
+using UnityEngine;
+
+[System.Serializable]
+public class SateliteDishFire : MonoBehaviour
+{
+	public float time;
+	public Transform spawn;
+	public SateliteDishFire()
+	{
+		time = 1;
+	}
+
+	public void Update()
+	{
+		if (TimeBomb.blow)
+		{
+		}
+	}
+
+	/// <summary>
+	/// Spawns one copy of spawn at this object's pose after time seconds.
+	/// </summary>
+	public IEnumerator Smoke()
+	{
+		object spawnInstance;
+		yield return new WaitForSeconds(time);
+		spawnInstance = Instantiate(spawn, transform.position, transform.rotation);
+	yield break;
+	}
+}

@@ -25,6 +25,7 @@ public class FuelDumpButtonUp : MonoBehaviour
 			audio.Play();
 			yield return new WaitForSeconds(0.5f);
 			FuelDumpTank.blow = true;
+			FuelDumpTank_1.blow = true;
 			// Dropping the count to 1 makes FuelDumpButtonDown swap itself back up.
 			ExplodeOnImpact.EnemiesRemaining = ExplodeOnImpact.EnemiesRemaining - 1;
 			UnityEngine.Object.Destroy(gameObject);

@@ -15,6 +15,7 @@ public class SateliteDishFire : MonoBehaviour
 	{
 		if (TimeBomb.blow)
 		{
+			StartCoroutine(Smoke());
 		}
 	}
 

@@ -4,10 +4,3 @@ using UnityEngine;
 public class TerrainToolkitEnums : MonoBehaviour {
         
 }
-
-[System.Serializable]
-public enum radarLocationValues{
-        topLeft, topCenter, topRight, 
-        middleLeft, middleCenter, middleRight,
-        bottomLeft, bottomCenter, bottomRight, custom
-}

@@ -43,7 +43,7 @@ namespace UnityEngine
 				if (near > far) return false;
 			}
 			if (near <= 0) return false;
-			hitInfo = new RaycastHit { point = ray.GetPoint(near), distance = near, collider = this };
+			hitInfo = new RaycastHit { point = ray.GetPoint(near), distance = near };
 			return true;
 		}
 	}

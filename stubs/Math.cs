@@ -206,7 +206,6 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 		internal float distance;
-		internal Collider collider;
 	}
 
 	public struct Color

@@ -8,10 +8,9 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		internal string objectName = "";
 		internal bool destroyed;
 
-		public virtual string name { get => objectName; set => objectName = value; }
+		public virtual string name { get; set; } = "";
 
 		static bool IsNull(Object o) => o is null || o.destroyed;
 		public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
@@ -54,9 +53,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool prefab, persistent;
-		string tagValue = "Untagged";
-
-		public string tag { get => tagValue; set => tagValue = value; }
+		public string tag { get; set; } = "Untagged";
 		public Transform transform { get; }
 
 		internal GameObject(string name, bool prefab = false)
@@ -80,11 +77,11 @@ namespace UnityEngine
 
 		public Component AddComponent(string className) => AddComponent(Scene.FindType(className));
 
-		public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
+		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 		public Component GetComponent(string type) => GetComponent(Scene.FindType(type));
 		public T[] GetComponentsInChildren<T>() where T : Component =>
-			transform.Tree().SelectMany(g => g.components.OfType<T>()).Where(c => !c.destroyed).ToArray();
+			transform.Tree().SelectMany(g => g.components.OfType<T>()).ToArray();
 
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();

@@ -72,8 +72,7 @@ namespace UnityEngine
 
 		internal static void Send(GameObject go, string message, object arg)
 		{
-			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
-				if (!b.destroyed) Send(b, message, arg);
+			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList()) Send(b, message, arg);
 		}
 
 		// Runs the routine up to its next yield and records what it waits for.
@@ -140,7 +139,7 @@ namespace UnityEngine
 		static void Phase(string message)
 		{
 			foreach (MonoBehaviour b in behaviours.ToList())
-				if (b.started && b.enabled && !Dead(b)) Send(b, message);
+				if (b.started && b.enabled) Send(b, message);
 		}
 
 		static void EndFrame()

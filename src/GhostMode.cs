@@ -8,6 +8,7 @@ public class GhostMode : MonoBehaviour
     Transform engine;
     Transform car;
     Material origMat;
+    Material carMat;
     public Material mat;
 
     public GhostMode()
@@ -19,6 +20,7 @@ public class GhostMode : MonoBehaviour
         engine = GameObject.Find("Engine").transform;
         car = GameObject.Find("Fuel Car").transform;
         origMat = engine.renderer.material;
+        carMat = car.renderer.material;
     }
 
     // Update is called once per frame
@@ -48,11 +50,9 @@ public class GhostMode : MonoBehaviour
         yield return new WaitForSeconds(115);
         engine.audio.Play();
         yield return new WaitForSeconds(5);
-        // Both engine and car get the engine's original material back, since only that one was
-        // saved.
         engine.renderer.material = origMat;
         engine.collider.isTrigger = false;
-        car.renderer.material = origMat;
+        car.renderer.material = carMat;
         car.collider.isTrigger = false;
         MoveAround.ghost = false;
         Destroy(gameObject);

@@ -66,16 +66,19 @@ public class QuitScrpt : MonoBehaviour {
 			if(GUI.Button (new Rect(Screen.width/2 -75,Screen.height/2 - 100,170,25), "Restart Level")){
 				// timeScale carries across level loads, so it is reset to 1 before reloading.
 				Time.timeScale = 1;
+				MusicScore.escape = false;
 				Application.LoadLevel(ThisLevel);
 			}
 			
 			if(GUI.Button (new Rect(Screen.width/2 -75,Screen.height/2 - 75,170,25), "New Game")){
 				StartCoroutine(Wait());
 				Time.timeScale = 1;
+				MusicScore.escape = false;
 				Application.LoadLevel(0);
 			}
 			
 			if(GUI.Button (new Rect(Screen.width/2 -75,Screen.height/2 - 50,170,25), "Quit")){
+				MusicScore.escape = false;
 				Application.LoadLevel(2);
 			}
 			

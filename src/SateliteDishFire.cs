@@ -6,6 +6,7 @@ public class SateliteDishFire : MonoBehaviour
 {
 	public float time;
 	public Transform spawn;
+	private bool didIt;
 	public SateliteDishFire()
 	{
 		time = 1;
@@ -13,8 +14,9 @@ public class SateliteDishFire : MonoBehaviour
 
 	public void Update()
 	{
-		if (TimeBomb.blow)
+		if (TimeBomb.blow && !didIt)
 		{
+			didIt = true;
 			StartCoroutine(Smoke());
 		}
 	}

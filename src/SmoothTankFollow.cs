@@ -23,6 +23,7 @@ public class SmoothTankFollow : MonoBehaviour
 		if (!target && GameObject.FindWithTag("Player"))
 			target = GameObject.FindWithTag("Player").transform;
 		CanShoot = false;
+		isAlive = false;
 	}
 
 	public void Update()

@@ -3,9 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public class WakeUpHoverTank : MonoBehaviour
 {
-	public void Awake()
+	public void Start()
 	{
-		// This sets the shared flag as soon as this object wakes.
+		// This sets the shared flag when this object starts, after SmoothTankFollow has cleared it on wake.
 		SmoothTankFollow.isAlive = true;
 	}
 	

@@ -13,7 +13,7 @@ public class WaveMeshAdjustment : MonoBehaviour
 		Vector3[] verticies = mesh.vertices;
 		// Vertices are taken in pairs. Each odd vertex casts toward the one before it, and only
 		// that earlier vertex moves.
-		for (int i = 1; i < (verticies.Length - 1); i += 2)
+		for (int i = 1; i < verticies.Length; i += 2)
 		{
 			Vector3 dir = (verticies[(i - 1)] - verticies[i]);
 			if ((mytransform.TransformDirection(dir) != Vector3.zero))

@@ -360,7 +360,7 @@ public class FightingTests : LevelTest
 		{
 			Host.Reset();
 			GameObject engine = Player(), car = Make("Fuel Car", "Car"), pickup = Trigger("Ghost", type);
-			Material original = engine.renderer.material = new Material(), ghost = new Material();
+			Material original = engine.renderer.material = new Material(), own = car.renderer.material = new Material(), ghost = new Material();
 			Script(pickup, type).mat = ghost;
 			Step();
 			Touch(pickup, engine);
@@ -373,7 +373,8 @@ public class FightingTests : LevelTest
 			Host.Run(5f, 0.1f);
 			Assert.False(pickup);
 			Assert.Equal(type == typeof(GhostModeHoverDam), MoveAround.ghost && engine.collider.isTrigger);
-			Assert.Same(type == typeof(GhostMode) ? original : ghost, car.renderer.material);
+			Assert.Same(type == typeof(GhostMode) ? original : ghost, engine.renderer.material);
+			Assert.Same(type == typeof(GhostMode) ? own : ghost, car.renderer.material);
 		}
 		MoveAround.ghost = false;
 
@@ -446,6 +447,8 @@ public class FightingTests : LevelTest
 		for (int frame = 0; frame < 11; frame++)
 			for (int i = 0; i < spinners.Length; i++) expected[i] = expected[i] * Quaternion.Euler(spinners[i].turn.x, spinners[i].turn.y, spinners[i].turn.z);
 		for (int i = 0; i < spinners.Length; i++) Near(expected[i].eulerAngles, spun[i].transform.eulerAngles);
+		string flicker = string.Concat(Enumerable.Range(0, 40).Select(_ => { Step(); return lamp.light.enabled ? "1" : "0"; }));
+		Assert.Matches("^1{10}0{10}1{10,11}0+$", flicker);
 	}
 
 	[Fact]
@@ -459,6 +462,6 @@ public class FightingTests : LevelTest
 		Vector3[] laid = wave.GetComponent<MeshFilter>().mesh.vertices;
 		Near(V(0, 0, 4 + 10f / 3), laid[0]);
 		Assert.Equal(V(0, 0, -10), laid[1]);
-		Assert.Equal(V(3, 0, 0), laid[2]);
+		Assert.Equal(V(3, 0, 10), laid[2]);
 	}
 }

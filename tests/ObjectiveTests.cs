@@ -245,8 +245,9 @@ public class ObjectiveTests : LevelTest
 		Assert.Equal(0, Count("Smoke(Clone)"));
 		Run(0.2f);
 		Assert.False(cone.rigidbody.isKinematic);
-		Assert.NotEqual(0, Count("Smoke(Clone)"));
 		Assert.NotEqual(0, dish.transform.eulerAngles.z);
+		Run(2.2f);
+		Assert.Equal(1, Count("Smoke(Clone)"));
 		TimeBomb.blow = false;
 	}
 
@@ -582,6 +583,15 @@ public class ObjectiveTests : LevelTest
 		tank.transform.position = V(0, 0, 25);
 		Step();
 		Assert.Equal(Vector3.zero, tank.rigidbody.velocity);
+
+		Host.BuildLevel = level => { Player(); Make("Hover_Tank", V(0, 0, 60), "Enemy", typeof(Rigidbody), typeof(SmoothTankFollow)); };
+		Application.LoadLevel(Application.loadedLevel);
+		Step(2);
+		Assert.Equal(Vector3.zero, GameObject.Find("Hover_Tank").rigidbody.velocity);
+		Make("Arena", "Untagged", typeof(WakeUpHoverTank));
+		Make("Hover_Tank", "Enemy", typeof(Rigidbody), typeof(SmoothTankFollow));
+		Step();
+		Assert.True(SmoothTankFollow.isAlive);
 		SmoothTankFollow.isAlive = false;
 	}
 }

@@ -194,6 +194,7 @@ public class ScreenTests : LevelTest
 			Step();
 			Host.Click(button);
 			Step(2);
+			Assert.False(MusicScore.escape || Host.Shows("Music Volume"));
 		}
 		Assert.Equal(new[] { 6, 0, 2 }, Host.LevelsLoaded);
 		Assert.True(music);

@@ -2,7 +2,6 @@
 // Player's train, two enemies, the escape portal and the death screen. It clicks, drives, shoots
 // and finishes, printing what the screen shows at each step.
 using System;
-using System.Linq;
 using UnityEngine;
 
 static class Program

@@ -14,6 +14,8 @@ public class AmmoDumpRocket : MonoBehaviour
     
     public float time = 6f;
     
+    private bool didIt;
+    
     public void Awake()
     {
         wayPoint = GameObject.Find("WayPoint").transform;
@@ -21,10 +23,10 @@ public class AmmoDumpRocket : MonoBehaviour
     
     public void Update()
     {
-        if (AmmoTimeBomb.blow)
+        if (AmmoTimeBomb.blow && !didIt)
         {
-            // Go starts on every frame blow is true; each run applies the same launch after its
-            // own wait.
+            // blow stays true, so didIt starts Go only once.
+            didIt = true;
             StartCoroutine(Go());
         }
     }

@@ -12,6 +12,7 @@ public class AmmoTimeBomb : MonoBehaviour
 
 	private Transform theClonedExplosion;
 	private Transform theClonedSmoke;
+	private bool didIt;
 	
 	void Awake()
 	{
@@ -21,10 +22,10 @@ public class AmmoTimeBomb : MonoBehaviour
 	
 	void Update ()
 	{
-		if (blow)
+		if (blow && !didIt)
 		{
-			// Once blow is set, every later frame starts both coroutines again, so several timers
-			// can run until the object is destroyed.
+			// blow stays true, so didIt starts both coroutines only once.
+			didIt = true;
 			StartCoroutine(StartSmoke());
 			StartCoroutine (pop());
 

@@ -5,6 +5,7 @@ public class CavernCollapse : MonoBehaviour {
     public Transform rocksPrefab;
 	public float delayTime = 1;
     private Transform rocks;
+    private bool falling;
 
 	// Update is called once per frame
 	void Update () {
@@ -13,8 +14,9 @@ public class CavernCollapse : MonoBehaviour {
 
 	IEnumerator FallDown() 
 	{
-		if (EarthQuake.quake == true)
+		if (EarthQuake.quake == true && !falling)
 		{	
+		 falling = true;
 		 yield return new WaitForSeconds(delayTime);
 		 Destroy(gameObject);
 		 rocks = Instantiate(rocksPrefab, transform.position, transform.rotation) as Transform;
@@ -23,8 +25,8 @@ public class CavernCollapse : MonoBehaviour {
 
 	void FixedUpdate()
 	{
-		// FixedUpdate starts a new coroutine every physics step, so during a quake many queued
-		// falls can spawn rocks.
+		// FixedUpdate starts a new coroutine every physics step; falling lets only the first one
+		// of a quake wait and spawn the rocks.
 		StartCoroutine (FallDown());
 	}	
 }

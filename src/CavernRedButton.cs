@@ -7,6 +7,7 @@ public class CavernRedButton : MonoBehaviour {
 	private Transform fence;
 	private Transform fence2;
 	private GameObject shield;
+	private bool DidIt = false;
 	
     void Awake()
 	{
@@ -17,8 +18,10 @@ public class CavernRedButton : MonoBehaviour {
 
     IEnumerator OnTriggerEnter(Collider other)  
     {
-     if (other.gameObject.tag == "Player")  
+     // DidIt ignores repeat triggers during the 0.5 s wait before the button is destroyed.
+     if (other.gameObject.tag == "Player" && !DidIt)  
      {
+      DidIt = true;
       audio.Play();
       yield return new WaitForSeconds(0.5f);
       // Read after the wait so the down button appears where this one is now.

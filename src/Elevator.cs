@@ -6,6 +6,7 @@ public class Elevator : MonoBehaviour
 {
  public float smoothTime = 15;
  private float yVelocity = 0;
+ private bool timing = false;
  
  private Transform train;
  private Transform car;
@@ -40,15 +41,15 @@ public class Elevator : MonoBehaviour
    {
     float set = Mathf.SmoothDamp(transform.position.y, (93.74378f * -1), ref yVelocity, smoothTime);
     transform.position = new Vector3(transform.position.x, set, transform.position.z);
-    // A SetDown coroutine starts each moving frame; the first one to finish its 18 seconds stops
-    // the lift and flips isUp, so the travel lasts about 18 seconds whatever smoothTime is.
-    StartCoroutine(SetDown());
+    // One SetDown coroutine runs per ride; after its 18 seconds it stops the lift and flips isUp,
+    // so the travel lasts about 18 seconds whatever smoothTime is.
+    if(!timing) StartCoroutine(SetDown());
    }
    else
    {
     float newSet = Mathf.SmoothDamp(transform.position.y, (.7217388f * -1), ref yVelocity, smoothTime);
     transform.position = new Vector3(transform.position.x, newSet, transform.position.z); 
-    StartCoroutine(SetUp());
+    if(!timing) StartCoroutine(SetUp());
    }
   }
  }
@@ -128,18 +129,22 @@ public class Elevator : MonoBehaviour
  {
   if(isOn)
   {
+   timing = true;
    yield return new WaitForSeconds(18);
    isOn = false;
    isUp = true;
+   timing = false;
   }
  }
  public IEnumerator SetDown()
  {
   if(isOn)
   {
+   timing = true;
    yield return new WaitForSeconds(18);
    isOn = false;
    isUp = false;
+   timing = false;
   }
  }
 }

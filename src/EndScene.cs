@@ -63,8 +63,8 @@ public class EndScene : MonoBehaviour
 	    if(!display)GUI.Box (new Rect(0,23,150,25), "Timer   " + Timer);
 		if(display)
         {
-		 // Freezes game time while the results box shows; reloading a level does not reset
-		 // timeScale here.
+		 // Freezes game time while the results box shows; both buttons set it back to 1, as it
+		 // carries across level loads.
 		 Time.timeScale = 0;
 		 EndTime = Timer;
 		 Physics.gravity = new Vector3(0, 9.81f * -1, 0);
@@ -78,10 +78,16 @@ public class EndScene : MonoBehaviour
            RenderSettings.fogDensity = 1;
            RenderSettings.fog = true;
 		   display = false;
+		   Time.timeScale = 1;
 		   Application.LoadLevel(ThisLevel);
           }
 		  // Quit always loads scene index 2, whatever this level is.
-		  if (GUI.Button (new Rect (Screen.width/2-75,Screen.height/2 - 50,170,25), "Quit"))Application.LoadLevel(2);
+		  if (GUI.Button (new Rect (Screen.width/2-75,Screen.height/2 - 50,170,25), "Quit"))
+          {
+		   display = false;
+		   Time.timeScale = 1;
+		   Application.LoadLevel(2);
+          }
          } 
 	 }
      public IEnumerator SetFog(float x)

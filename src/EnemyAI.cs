@@ -18,7 +18,12 @@ public class EnemyAI : MonoBehaviour
             GameObject[] myPlayer;
     myPlayer = GameObject.FindGameObjectsWithTag("Player");
          
-        // Only the first object tagged Player is measured, so at least one must exist.
+        // Only the first object tagged Player is measured; with none left, nothing chases.
+        if (myPlayer.Length == 0)
+        {
+            isChasing = false;
+            return;
+        }
         GameObject player = myPlayer[0];
          
         float d = Vector3.Distance(player.transform.position, transform.position);

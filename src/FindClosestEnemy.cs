@@ -141,8 +141,8 @@ public class FindClosestEnemy : MonoBehaviour
 	public void shoot(object seconds)
 	{
 		// savedTime holds the last second fired, so the tank fires at most one shot per whole
-		// second.
-		if (!object.Equals(seconds, this.savedTime))
+		// second; with the bullet prefab cleared it fires none.
+		if (this.bulletPrefab && !object.Equals(seconds, this.savedTime))
 		{
 			Transform bullet = UnityEngine.Object.Instantiate(this.bulletPrefab, base.transform.Find("TankSpawnPoint").transform.position, Quaternion.identity) as Transform;
 			bullet.gameObject.tag = "playerProjo";

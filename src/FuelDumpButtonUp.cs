@@ -10,6 +10,7 @@ public class FuelDumpButtonUp : MonoBehaviour
 {
 	public Transform buttonDown;
 	private Vector3 POS;
+	private bool didIt;
 	public FuelDumpButtonUp()
 	{
 	}
@@ -19,8 +20,10 @@ public class FuelDumpButtonUp : MonoBehaviour
 	}
 	public IEnumerator OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.tag == "Player")
+		// didIt ignores repeat triggers during the 0.5 s wait before the button is destroyed.
+		if (other.gameObject.tag == "Player" && !didIt)
 		{
+			didIt = true;
 			System.Object replaceButton = UnityEngine.Object.Instantiate(buttonDown, POS, base.transform.rotation);
 			audio.Play();
 			yield return new WaitForSeconds(0.5f);

@@ -28,6 +28,8 @@ public class NukeEndScene : MonoBehaviour
 	{
 		Physics.gravity = new Vector3 (0, 9.81f  * -1, 0);
 		startTime = Time.time;
+		// display is static, so a reloaded scene starts without the end box.
+		display = false;
 		ThisLevel = Application.loadedLevel;
 		// Quit loads the level after this one; level 3 leads to level 4.
 		NextLevel = ThisLevel + 1;
@@ -104,8 +106,11 @@ public class NukeEndScene : MonoBehaviour
 			Time.timeScale = 0f;
 			EndTime = Timer;			
 			GUI.Box (new Rect (Screen.width / 2 - 200, Screen.height / 2 - 200, 400, 400), "\n\nReal Smart...Now Everybody Is Dead!\n\n(THE END)");
-			if (GUI.Button (new Rect (Screen.width / 2 - 75, Screen.height / 2 - 100, 170, 25), "Quit"))
+			if (GUI.Button (new Rect (Screen.width / 2 - 75, Screen.height / 2 - 100, 170, 25), "Quit")) {
+				display = false;
+				Time.timeScale = 1f;
 				Application.LoadLevel (NextLevel);
+			}
 		}
 	}
 

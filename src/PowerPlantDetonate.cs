@@ -7,6 +7,8 @@ public class PowerPlantDetonate : MonoBehaviour {
 	
 	private Transform replaceButton;
 	
+	private bool DidIt = false;
+	
 	// Use this for initialization
 	void Awake () {
 
@@ -19,10 +21,13 @@ public class PowerPlantDetonate : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Fires for any collider entering, whatever its tag.
+	/// Fires for the first collider entering, whatever its tag.
 	/// </summary>
 	IEnumerator OnTriggerEnter(Collider other){
 
+		// DidIt ignores the other colliders that enter during the 0.6 s wait.
+		if (DidIt) yield break;
+		DidIt = true;
 
 		WindmillBomb.blow = true;
 		

@@ -5,6 +5,7 @@ public class SateliteRedButtonUp : MonoBehaviour
 {
 	public Transform buttonDown;
 	Vector3 POS;
+	bool didIt;
 	public SateliteRedButtonUp()
 	{
 	}
@@ -18,8 +19,10 @@ public class SateliteRedButtonUp : MonoBehaviour
 	public System.Collections.IEnumerator OnTriggerEnter(Collider other)
 	{
 		object buttonDownInstance;
-		if (other.gameObject.tag == "Player")
+		// didIt ignores repeat triggers during the 0.5 s wait before the button is destroyed.
+		if (other.gameObject.tag == "Player" && !didIt)
 		{
+			didIt = true;
 			buttonDownInstance = Instantiate(buttonDown, POS, transform.rotation);
 			GetComponent<AudioSource>().Play();
 			yield return new WaitForSeconds(0.5f);

@@ -7,6 +7,7 @@ public class WindmillBomb : MonoBehaviour
 	public float time = 10f;
 	public Transform explosion;
 	private Transform theClonedExplosion;
+	private bool didIt;
 	public static string strTag;
 	
 	public static bool blow = false;
@@ -23,9 +24,10 @@ public class WindmillBomb : MonoBehaviour
 		strTag = transform.parent.gameObject.tag;
 		intTag = System.Decimal.ToInt32(System.Decimal.Parse(strTag));
 		
-		// Once blow is set, every frame starts another pop coroutine.
-		if (blow == true) {
+		// blow stays true, so didIt starts pop only once.
+		if (blow == true && !didIt) {
 		
+			didIt = true;
 			StartCoroutine(pop());
 		
 		}	

@@ -168,6 +168,11 @@ public class FightingTests : LevelTest
 			Assert.Equal(150, tank.rigidbody.velocity.magnitude, 3);
 			Assert.True(tank.rigidbody.velocity.x > 140);
 			Assert.False(tank.collider.isTrigger);
+			tank.transform.position = V(275, 0, 0);
+			Host.Errors.Clear();
+			Run(2f);
+			Assert.Empty(Host.Errors);
+			Assert.Equal(2, Count("Shell(Clone)"));
 			ExplodeOnImpact.IsDone = true;
 			Touch(tank, portal);
 			Assert.False(type == typeof(FootHillsTank) ? FootHillsTank.CanShoot : FindClosestEnemy.CanShoot);

@@ -115,13 +115,15 @@ public class ObjectiveTests : LevelTest
 		ExplodeOnImpact.EnemiesRemaining = 5;
 		Step();
 		Touch(detonator, Player());
+		Run(0.3f);
+		Touch(detonator, Make("Fuel Car", "Car"));
 		Assert.True(WindmillBomb.blow);
 		Assert.Equal(4, ExplodeOnImpact.EnemiesRemaining);
 		Run(0.7f);
 		Assert.Equal(1, Count("Down(Clone)"));
-		Run(1.2f);
+		Run(0.9f);
 		Assert.True(blade && pole.rigidbody.isKinematic);
-		Run(0.2f);
+		Host.Step(1, 0.2f);
 		Assert.False(blade);
 		Assert.Equal(1, Count("Boom(Clone)"));
 		Assert.False(pole.rigidbody.isKinematic);
@@ -151,15 +153,17 @@ public class ObjectiveTests : LevelTest
 		Assert.False(barrier);
 		Run(0.98f);
 		Assert.True(bomb);
-		Run(0.04f);
+		Host.Step(1, 0.1f);
 		Assert.False(bomb);
 		Assert.Equal(1, Count("Boom(Clone)"));
 		Assert.Equal(1, Count("Smoke(Clone)"));
-		Run(0.96f);
+		Run(0.9f);
 		Assert.Equal(Vector3.zero, rocket.rigidbody.velocity);
 		Run(0.04f);
 		Assert.Equal(V(0, 0, 150), rocket.rigidbody.velocity);
 		Assert.True(rocket.audio.isPlaying);
+		Step(3);
+		Assert.Equal(1, rocket.audio.plays);
 		Touch(rocket, wayPoint);
 		Step();
 		Assert.False(rocket || wayPoint);
@@ -189,6 +193,7 @@ public class ObjectiveTests : LevelTest
 		FuelDumpTank.blow = FuelDumpTank_1.blow = false;
 		ExplodeOnImpact.EnemiesRemaining = 3;
 		Step();
+		Touch(button, player);
 		Touch(button, player);
 		Assert.Equal(1, Count("Pressed(Clone)"));
 		Run(0.4f);
@@ -228,6 +233,7 @@ public class ObjectiveTests : LevelTest
 		Script(bomb, typeof(TimeBomb)).explosion = Fab("Boom");
 		ExplodeOnImpact.EnemiesRemaining = 4;
 		Step();
+		Touch(button, player);
 		Touch(button, player);
 		Assert.Equal(1, Count("Pressed(Clone)"));
 		Run(0.4f);
@@ -303,6 +309,7 @@ public class ObjectiveTests : LevelTest
 		RenderSettings.fog = true;
 		Step();
 		Touch(button, player);
+		Touch(button, player);
 		Assert.True(button.audio.isPlaying);
 		Run(0.4f);
 		Assert.True(fences.All(f => f));
@@ -372,7 +379,8 @@ public class ObjectiveTests : LevelTest
 		Assert.False(held.rigidbody.isKinematic);
 		Assert.True(rock.renderer.enabled);
 		Assert.False(rock.collider.isTrigger);
-		Run(1.1f);
+		Run(0.9f);
+		Host.Step(1, 0.2f);
 		Assert.False(ceiling);
 		Assert.Equal(1, Count("Rocks(Clone)"));
 		Assert.True(camera.transform.position.y < 0);
@@ -428,7 +436,6 @@ public class ObjectiveTests : LevelTest
 		Assert.False(door.collider.isTrigger);
 
 		EarthQuake.quake = true;
-		Run(17f);
 		Touch(lift, engine);
 		Run(7.1f);
 		Assert.Equal(ambient, RenderSettings.ambientLight);

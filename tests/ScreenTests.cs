@@ -97,6 +97,7 @@ public class ScreenTests : LevelTest
 			Host.Click(button);
 			Step();
 			Assert.Equal(button == "Quit" ? 2 : 4, Host.LevelsLoaded.Single());
+			Assert.Equal(1, Time.timeScale);
 		}
 	}
 
@@ -264,7 +265,14 @@ public class ScreenTests : LevelTest
 		Host.Click("Quit");
 		Step();
 		Assert.Equal(new[] { 4 }, Host.LevelsLoaded);
-		NukeEndScene.display = false;
+		Assert.Equal(1, Time.timeScale);
+		// As a finish left through the pause menu leaves it; the scene loaded again starts clear.
+		NukeEndScene.display = true;
+		foreach (string name in new[] { "Camera3", "Main Camera", "Camera4", "Camera4Cube" }) Make(name);
+		Trigger("Portal", typeof(NukeEndScene));
+		Step();
+		Assert.True(Host.Shows("Timer   00:00:02"));
+		Assert.False(Host.Shows("THE END"));
 
 		Host.Reset();
 		player = Player();
@@ -301,6 +309,11 @@ public class ScreenTests : LevelTest
 		Assert.Equal(661.2, drawn[1].Rect.y, 3);
 		Assert.Equal(85.8, drawn[2].Rect.x, 3);
 		Assert.Equal(4, drawn[2].Rect.width);
+
+		UnityEngine.Object.Destroy(player);
+		Step(2);
+		Assert.Empty(Host.Errors);
+		Assert.DoesNotContain(Host.Drawn, c => c.Image == radar.blipChasing);
 	}
 
 	[Fact]

@@ -44,9 +44,10 @@ public class ForceField : MonoBehaviour
 		// already passed through.
 		yield return (
 			new WaitForSeconds(0.2f));
-		if (other.gameObject.tag == "Player" || other.gameObject.tag == "Car")
+		if ((other.gameObject.tag == "Player" || other.gameObject.tag == "Car") && train)
 		{
-			// Both engine and fuel car blow up whichever of them triggered it.
+			// Both engine and fuel car blow up whichever of them triggered it; once the train is
+			// gone, a later entry does nothing.
 			ExplodeOnImpact.dead = true;
 			theClonedExplosion = ((UnityEngine.Object) UnityEngine.Object.Instantiate(explosion, train.transform.position, train.transform.rotation)) as Transform;
 			UnityEngine.Object.Destroy(train);

@@ -30,10 +30,11 @@ public class GhostMode : MonoBehaviour
     }
 
     /// <summary>
-    /// Fires for any collider entering, not only the car.
+    /// Only the Player tag collects it.
     /// </summary>
-    public IEnumerator OnTriggerEnter()
+    public IEnumerator OnTriggerEnter(Collider other)
     {
+        if (other.gameObject.tag != "Player") yield break;
         engine.renderer.material = mat;
         engine.collider.isTrigger = true;
         car.renderer.material = mat;

@@ -26,10 +26,12 @@ public class GhostModeHoverDam : MonoBehaviour
         transform.Rotate(0, 0, 1);
     }
     /// <summary>
-    /// Ghost mode is never undone here; the pickup is destroyed straight away.
+    /// Only the Player tag collects it. Ghost mode is never undone here; the pickup is destroyed
+    /// straight away.
     /// </summary>
-    public void OnTriggerEnter()
+    public void OnTriggerEnter(Collider other)
     {
+        if (other.gameObject.tag != "Player") return;
         engine.renderer.material = mat;
         engine.collider.isTrigger = true;
         car.renderer.material = mat;

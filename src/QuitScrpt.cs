@@ -78,6 +78,7 @@ public class QuitScrpt : MonoBehaviour {
 			}
 			
 			if(GUI.Button (new Rect(Screen.width/2 -75,Screen.height/2 - 50,170,25), "Quit")){
+				Time.timeScale = 1;
 				MusicScore.escape = false;
 				Application.LoadLevel(2);
 			}

@@ -53,7 +53,7 @@ public class FootHillsTank : MonoBehaviour
 	{
 		// Picks a new target only when the old one is gone (destroyed objects compare false) and
 		// shooting is allowed.
-		if (!((bool) ((UnityEngine.Object)target)) && CanShoot)
+		if (!target && CanShoot)
 		{
 			target = null;
 			GetEnemies();
@@ -102,7 +102,7 @@ public class FootHillsTank : MonoBehaviour
 		int num2 = num % 2;
 		if (num2 != 0)
 		{
-			if ((bool) ((UnityEngine.Object)target))
+			if (target)
 			{
 				float sqrMagnitude = (target.position - base.transform.position).sqrMagnitude;
 				// Squared distances avoid a square root; InRange 30 means sqrMagnitude below 900.
@@ -173,7 +173,7 @@ public class FootHillsTank : MonoBehaviour
 		// nothing.
 		if (!RuntimeServices.EqualityOperator(seconds, savedTime))
 		{
-			System.Object obj = UnityEngine.Object.Instantiate(bulletPrefab, (base.transform.Find("TankSpawnPoint") as UnityEngine.Component).transform.position, Quaternion.identity);
+			System.Object obj = UnityEngine.Object.Instantiate(bulletPrefab, base.transform.Find("TankSpawnPoint").transform.position, Quaternion.identity);
 			System.Object bulletObject = RuntimeServices.GetProperty(obj, "gameObject");
 			RuntimeServices.SetProperty(bulletObject, "tag", "playerProjo");
 			UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "rigidbody"), "AddForce", new System.Object[] { base.transform.forward * velocity }, typeof(MonoBehaviour));
@@ -184,7 +184,7 @@ public class FootHillsTank : MonoBehaviour
 	{
 		if (!RuntimeServices.EqualityOperator(seconds, savedTime))
 		{
-			System.Object obj = UnityEngine.Object.Instantiate(bulletPrefab, (base.transform.Find("TankSpawnPoint") as UnityEngine.Component).transform.position, Quaternion.identity);
+			System.Object obj = UnityEngine.Object.Instantiate(bulletPrefab, base.transform.Find("TankSpawnPoint").transform.position, Quaternion.identity);
 			System.Object bulletObject = RuntimeServices.GetProperty(obj, "gameObject");
 			RuntimeServices.SetProperty(bulletObject, "tag", "Rocket");
 			UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "rigidbody"), "AddForce", new System.Object[] { base.transform.forward * velocity }, typeof(MonoBehaviour));

@@ -49,9 +49,9 @@ public class ForceField : MonoBehaviour
 			// Both engine and fuel car blow up whichever of them triggered it; once the train is
 			// gone, a later entry does nothing.
 			ExplodeOnImpact.dead = true;
-			theClonedExplosion = ((UnityEngine.Object) UnityEngine.Object.Instantiate(explosion, train.transform.position, train.transform.rotation)) as Transform;
+			theClonedExplosion = UnityEngine.Object.Instantiate(explosion, train.transform.position, train.transform.rotation) as Transform;
 			UnityEngine.Object.Destroy(train);
-			theClonedExplosion = ((UnityEngine.Object) UnityEngine.Object.Instantiate(explosion, car.transform.position, car.transform.rotation)) as Transform;
+			theClonedExplosion = UnityEngine.Object.Instantiate(explosion, car.transform.position, car.transform.rotation) as Transform;
 			UnityEngine.Object.Destroy(car);
 		}
 	}

@@ -21,7 +21,7 @@ public class ForceFieldTrain : MonoBehaviour
 	{
 		if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(other.gameObject, "tag"), "ForceField"))
 		{
-			theClonedExplosion = ((UnityEngine.Object) UnityEngine.Object.Instantiate(explosion, base.transform.position, base.transform.rotation)) as Transform;
+			theClonedExplosion = UnityEngine.Object.Instantiate(explosion, base.transform.position, base.transform.rotation) as Transform;
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}

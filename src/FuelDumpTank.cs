@@ -41,7 +41,7 @@ public class FuelDumpTank : MonoBehaviour
 			// The explosion appears time seconds (10 by default) after the button, then the camera
 			// mask changes 0.2 s later.
 			yield return new WaitForSeconds(time);
-			theClonedExplosion = ((UnityEngine.Object) UnityEngine.Object.Instantiate(explosion, base.transform.position, base.transform.rotation)) as Transform;
+			theClonedExplosion = UnityEngine.Object.Instantiate(explosion, base.transform.position, base.transform.rotation) as Transform;
 			yield return new WaitForSeconds(0.2f);
 			Camera.main.cullingMask = MyLayers;
 			P2.audio.Play();

@@ -43,7 +43,7 @@ public class FuelDumpTank_1 : MonoBehaviour
 		{
 			didIt = true;
 			yield return new WaitForSeconds(time);
-			theClonedExplosion = ((UnityEngine.Object) UnityEngine.Object.Instantiate(explosion, base.transform.position, base.transform.rotation)) as Transform;
+			theClonedExplosion = UnityEngine.Object.Instantiate(explosion, base.transform.position, base.transform.rotation) as Transform;
 			// Waits 0.02 s here, not the 0.2 s FuelDumpTank uses, before switching the culling
 			// mask.
 			yield return new WaitForSeconds(0.02f);

@@ -34,7 +34,7 @@ public class Gate1Open : MonoBehaviour
 			DidIt = true;
 			audio.Play();
 			yield return new WaitForSeconds(0.4f);
-			replaceButton = ((UnityEngine.Object) UnityEngine.Object.Instantiate(RedButtonDown, base.transform.position, base.transform.rotation)) as Transform;
+			replaceButton = UnityEngine.Object.Instantiate(RedButtonDown, base.transform.position, base.transform.rotation) as Transform;
 			// Code after Destroy still runs because destruction happens at the end of the frame.
 			UnityEngine.Object.Destroy(gameObject);
 			theGate.audio.Play();

@@ -43,10 +43,10 @@ public enum radarLocationValues { topLeft , topCenter , topRight , middleLeft , 
      
          DrawBlipsForEnemies();
      }
-     public void drawBlip(object go, object aTexture)
+     public void drawBlip(GameObject go, Texture aTexture)
      {
          Vector3 center = centerObject.position;//Player position
-         Vector3 enemyPos = ((dynamic)go).transform.position;//go is our gameobject we pass for drawing blips. position stored
+         Vector3 enemyPos = go.transform.position;//go is our gameobject we pass for drawing blips. position stored
          float distance = Vector3.Distance(center, enemyPos);//distance between our player and this gameobject
          float deltaX = center.x - enemyPos.x;
          float deltaZ = center.z - enemyPos.z;
@@ -64,7 +64,7 @@ public enum radarLocationValues { topLeft , topCenter , topRight , middleLeft , 
              return;
         // The offset point is the blip's top-left corner, so the 4x4 square extends right and down
         // from it.
-        GUI.DrawTexture(new Rect(mapCenter.x + x, mapCenter.y + z, 4, 4), (Texture)aTexture);//Draw blip
+        GUI.DrawTexture(new Rect(mapCenter.x + x, mapCenter.y + z, 4, 4), aTexture);//Draw blip
      }
      public void DrawBlipsForEnemies()
      {

@@ -40,8 +40,7 @@ public class ExplodeOnImpact : MonoBehaviour
 			UnityEngine.Object.Destroy(this.gameObject);
 			// The transform is still readable here because the Destroy above is deferred.
 			this.theClonedExplosion = (UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation) as Transform);
-			int num = ExplodeOnImpact.EnemiesRemaining;
-			ExplodeOnImpact.EnemiesRemaining = checked(num - 1);
+			ExplodeOnImpact.EnemiesRemaining--;
 		}
 		else if (this.gameObject.tag == "Player" && other.gameObject.tag == "enemyProjo")
 		{

@@ -28,7 +28,6 @@ public class FindClosestEnemy : MonoBehaviour
 	{
 		this.tankPosition = base.transform.position;
 		FindClosestEnemy.CanShoot = false;
-		GameObject gameObject = GameObject.Find("ForceFieldTank");
 		this.escapePortal = GameObject.Find("EscapePortal");
 	}
 
@@ -53,35 +52,34 @@ public class FindClosestEnemy : MonoBehaviour
 				this.speed = 150f;
 			}
 		}
-		Vector3 a = Vector3.zero;
-		Vector3 vector = Vector3.zero;
+		Vector3 toTarget = Vector3.zero;
+		Vector3 track = Vector3.zero;
 		if (FindClosestEnemy.CanShoot)
 		{
-			a = this.target.position - base.transform.position;
-			vector = base.rigidbody.velocity;
+			toTarget = this.target.position - base.transform.position;
+			track = base.rigidbody.velocity;
 		}
-		// The tank stops within StopDist (20). While CanShoot is false, a stays zero, so the tank
-		// also stays still.
-		if (a.magnitude < this.StopDist)
+		// The tank stops within StopDist (20). While CanShoot is false, toTarget stays zero, so the
+		// tank also stays still.
+		if (toTarget.magnitude < this.StopDist)
 		{
-			vector = Vector3.zero;
+			track = Vector3.zero;
 		}
 		else
 		{
-			vector = a.normalized * this.speed;
+			track = toTarget.normalized * this.speed;
 		}
-		base.rigidbody.velocity = vector;
+		base.rigidbody.velocity = track;
 	}
 
 	public void LateUpdate()
 	{
-		Quaternion quaternion = Quaternion.LookRotation(this.target.position - base.transform.position);
-		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, quaternion, Time.deltaTime * this.damping);
+		Quaternion lookNow = Quaternion.LookRotation(this.target.position - base.transform.position);
+		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, lookNow, Time.deltaTime * this.damping);
 		// Whole seconds decide the action. Odd seconds fire and even seconds snap to face the
 		// target; for example, Time.time 5.7 gives 5, so it fires.
-		int num = checked((int)Time.time);
-		int num2 = num % 2;
-		if (num2 != 0)
+		int seconds = (int)Time.time;
+		if (seconds % 2 != 0)
 		{
 			if (this.target)
 			{
@@ -89,7 +87,7 @@ public class FindClosestEnemy : MonoBehaviour
 				// This compares squared distances, so InRange 30 means a limit of 900.
 				if (sqrMagnitude < this.InRange * this.InRange && FindClosestEnemy.CanShoot)
 				{
-					this.shoot(num);
+					this.shoot(seconds);
 				}
 			}
 		}
@@ -101,14 +99,14 @@ public class FindClosestEnemy : MonoBehaviour
 
 	public void GetEnemies()
 	{
-		GameObject[] array = GameObject.FindGameObjectsWithTag("Enemy");
-		this.enemies = new Transform[array.Length];
-		for (int i = 0; i < array.Length; i = checked(i + 1))
+		GameObject[] enemyObjects = GameObject.FindGameObjectsWithTag("Enemy");
+		this.enemies = new Transform[enemyObjects.Length];
+		for (int i = 0; i < enemyObjects.Length; i++)
 		{
-			this.enemies[i] = array[i].transform;
+			this.enemies[i] = enemyObjects[i].transform;
 		}
 		// With no enemies left, the tank heads for the portal and the bullet prefab is cleared.
-		if (array.Length == 0)
+		if (enemyObjects.Length == 0)
 		{
 			this.isEmpty = true;
 			this.target = this.escapePortal.transform;
@@ -121,21 +119,21 @@ public class FindClosestEnemy : MonoBehaviour
 	{
 		// Distances are measured from the position saved in Awake, not the current one. The
 		// targets must not be empty.
-		float sqrMagnitude = (this.enemies[0].position - this.tankPosition).sqrMagnitude;
-		int num = 0;
-		int num2 = 1;
-		while (num2 < targets.Length)
+		float closestDistance = (this.enemies[0].position - this.tankPosition).sqrMagnitude;
+		int closest = 0;
+		int i = 1;
+		while (i < targets.Length)
 		{
-			float sqrMagnitude2 = (this.enemies[num2].position - this.tankPosition).sqrMagnitude;
-			if (sqrMagnitude2 < sqrMagnitude)
+			float distance = (this.enemies[i].position - this.tankPosition).sqrMagnitude;
+			if (distance < closestDistance)
 			{
-				sqrMagnitude = sqrMagnitude2;
-				num = num2;
+				closestDistance = distance;
+				closest = i;
 			}
-			num2 = checked(num2 + 1);
+			i++;
 		}
 		base.StartCoroutine(this.Wait());
-		return this.enemies[num];
+		return this.enemies[closest];
 	}
 
 	public void shoot(object seconds)

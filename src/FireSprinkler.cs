@@ -15,15 +15,14 @@ public class FireSprinkler : MonoBehaviour
 
 	public void Update()
 	{
-		int num = checked((int)Time.time);
-		int num2 = num % 2;
+		int seconds = (int)Time.time;
 		// The sprinkler only acts while alarmed. Odd seconds fire; even seconds turn 2.5 degrees
 		// per frame, so turn speed follows frame rate.
 		if (FireSprinkler.alarmed)
 		{
-			if (num2 != 0)
+			if (seconds % 2 != 0)
 			{
-				this.Shoot(num);
+				this.Shoot(seconds);
 			}
 			else
 			{

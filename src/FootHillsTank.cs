@@ -73,34 +73,33 @@ public class FootHillsTank : MonoBehaviour
 				}
 			}
 		}
-		Vector3 lhs = default(Vector3);
-		Vector3 vector = default(Vector3);
+		Vector3 toTarget = default(Vector3);
+		Vector3 track = default(Vector3);
 		if (CanShoot)
 		{
-			// When CanShoot is false lhs stays zero, so the magnitude test below stops the tank.
-			lhs = target.position - base.transform.position;
-			vector = base.rigidbody.velocity;
+			// When CanShoot is false toTarget stays zero, so the magnitude test below stops the tank.
+			toTarget = target.position - base.transform.position;
+			track = base.rigidbody.velocity;
 		}
 		// Within StopDist (20) the tank halts instead of pushing into the target.
-		if (lhs.magnitude < this.StopDist)
+		if (toTarget.magnitude < this.StopDist)
 		{
-			vector = Vector3.zero;
+			track = Vector3.zero;
 		}
 		else
 		{
-			vector = lhs.normalized * this.speed;
+			track = toTarget.normalized * this.speed;
 		}
-		base.rigidbody.velocity = vector;
+		base.rigidbody.velocity = track;
 	}
 	public void LateUpdate()
 	{
-		Quaternion b = Quaternion.LookRotation(target.position - base.transform.position);
-		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, b, Time.deltaTime * this.damping);
+		Quaternion lookNow = Quaternion.LookRotation(target.position - base.transform.position);
+		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, lookNow, Time.deltaTime * this.damping);
 		// Whole seconds since start; odd seconds fire, even seconds snap the facing straight at
 		// the target.
-		int num = checked((int) Time.time);
-		int num2 = num % 2;
-		if (num2 != 0)
+		int seconds = (int) Time.time;
+		if (seconds % 2 != 0)
 		{
 			if (target)
 			{
@@ -110,11 +109,11 @@ public class FootHillsTank : MonoBehaviour
 				{
 					if (CanShoot && target.name == "TurretPrefab")
 					{
-						shoot(num);
+						shoot(seconds);
 					}
 					if (CanShoot && target.name == "Hover_Tank")
 					{
-						shoot2(num);
+						shoot2(seconds);
 					}
 				}
 			}
@@ -127,15 +126,15 @@ public class FootHillsTank : MonoBehaviour
 	public void GetEnemies()
 	{
 		// Rebuilt from the scene each call, so enemies destroyed meanwhile drop out.
-		GameObject[] array = GameObject.FindGameObjectsWithTag("Enemy");
-		this.enemies = new Transform[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		GameObject[] enemyObjects = GameObject.FindGameObjectsWithTag("Enemy");
+		this.enemies = new Transform[enemyObjects.Length];
+		for (int i = 0; i < enemyObjects.Length; i++)
 		{
-			this.enemies[RuntimeServices.NormalizeArrayIndex(this.enemies, i)] = array[RuntimeServices.NormalizeArrayIndex(array, i)].transform;
+			this.enemies[RuntimeServices.NormalizeArrayIndex(this.enemies, i)] = enemyObjects[RuntimeServices.NormalizeArrayIndex(enemyObjects, i)].transform;
 		}
 		// No enemies: switch to the portal, make the collider solid so portal collisions register,
 		// and drop the bullet prefab.
-		if (array.Length == 0)
+		if (enemyObjects.Length == 0)
 		{
 			this.isEmpty = true;
 			target = escapePortal.transform;
@@ -153,19 +152,19 @@ public class FootHillsTank : MonoBehaviour
 		{
 			return null;
 		}
-		float num = (enemies[RuntimeServices.NormalizeArrayIndex(enemies, 0)].position - tankPosition).sqrMagnitude;
-		int num3 = 0;
-		for (int num4 = 1; num4 < targets.Length; num4++)
+		float closestDistance = (enemies[RuntimeServices.NormalizeArrayIndex(enemies, 0)].position - tankPosition).sqrMagnitude;
+		int closest = 0;
+		for (int i = 1; i < targets.Length; i++)
 		{
-			float num5 = (enemies[RuntimeServices.NormalizeArrayIndex(enemies, num4)].position - tankPosition).sqrMagnitude;
-			if (num5 < num)
+			float distance = (enemies[RuntimeServices.NormalizeArrayIndex(enemies, i)].position - tankPosition).sqrMagnitude;
+			if (distance < closestDistance)
 			{
-				num = num5;
-				num3 = num4;
+				closestDistance = distance;
+				closest = i;
 			}
 		}
 		StartCoroutine(Wait());
-		return enemies[RuntimeServices.NormalizeArrayIndex(enemies, num3)];
+		return enemies[RuntimeServices.NormalizeArrayIndex(enemies, closest)];
 	}
 	public void shoot(System.Object seconds)
 	{
@@ -173,10 +172,10 @@ public class FootHillsTank : MonoBehaviour
 		// nothing.
 		if (!RuntimeServices.EqualityOperator(seconds, savedTime))
 		{
-			System.Object obj = UnityEngine.Object.Instantiate(bulletPrefab, base.transform.Find("TankSpawnPoint").transform.position, Quaternion.identity);
-			System.Object bulletObject = RuntimeServices.GetProperty(obj, "gameObject");
+			System.Object bullet = UnityEngine.Object.Instantiate(bulletPrefab, base.transform.Find("TankSpawnPoint").transform.position, Quaternion.identity);
+			System.Object bulletObject = RuntimeServices.GetProperty(bullet, "gameObject");
 			RuntimeServices.SetProperty(bulletObject, "tag", "playerProjo");
-			UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "rigidbody"), "AddForce", new System.Object[] { base.transform.forward * velocity }, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(bullet, "rigidbody"), "AddForce", new System.Object[] { base.transform.forward * velocity }, typeof(MonoBehaviour));
 		}
 		savedTime = RuntimeServices.UnboxInt32(seconds);
 	}
@@ -184,10 +183,10 @@ public class FootHillsTank : MonoBehaviour
 	{
 		if (!RuntimeServices.EqualityOperator(seconds, savedTime))
 		{
-			System.Object obj = UnityEngine.Object.Instantiate(bulletPrefab, base.transform.Find("TankSpawnPoint").transform.position, Quaternion.identity);
-			System.Object bulletObject = RuntimeServices.GetProperty(obj, "gameObject");
+			System.Object bullet = UnityEngine.Object.Instantiate(bulletPrefab, base.transform.Find("TankSpawnPoint").transform.position, Quaternion.identity);
+			System.Object bulletObject = RuntimeServices.GetProperty(bullet, "gameObject");
 			RuntimeServices.SetProperty(bulletObject, "tag", "Rocket");
-			UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "rigidbody"), "AddForce", new System.Object[] { base.transform.forward * velocity }, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(bullet, "rigidbody"), "AddForce", new System.Object[] { base.transform.forward * velocity }, typeof(MonoBehaviour));
 		}
 		savedTime = RuntimeServices.UnboxInt32(seconds);
 	}

@@ -43,11 +43,11 @@ public class CavernButtons : MonoBehaviour {
 	 // down.
 	 if(ready)
 	 {
-	  var yellowB = GameObject.Find("RedButtonDown");
-	  Destroy(yellowB);
+	  var redDown = GameObject.Find("RedButtonDown");
+	  Destroy(redDown);
 	  // The replacement red button goes at a fixed world position with every coordinate negated.
-	  var RedB = new Vector3(252.1154f*-1, 92.43398f*-1, 394.8531f*-1);
-	  Instantiate(RedButtonUp, RedB, Quaternion.identity);
+	  var location = new Vector3(252.1154f*-1, 92.43398f*-1, 394.8531f*-1);
+	  Instantiate(RedButtonUp, location, Quaternion.identity);
 	 }
     }
 }

@@ -47,8 +47,8 @@ public class NukeButtons : MonoBehaviour
 		}
 		
 		if (ready) {
-			var ButTooUp = GameObject.Find ("RedButtonDown");
-			Destroy (ButTooUp);
+			var redDown = GameObject.Find ("RedButtonDown");
+			Destroy (redDown);
 			var Pos = new Vector3 (910.0096f, 85.38622f, 955.5919f);
 			Instantiate (RedButtonUp, Pos, Quaternion.identity);
 		}

@@ -49,11 +49,11 @@ public class NukeEndScene : MonoBehaviour
 	{
 		// startTime is held as an object, so the arithmetic goes through the Boo runtime
 		// operators.
-		var esAvanzadoTime = RuntimeServices.InvokeBinaryOperator ("op_Subtraction", Time.time, startTime);
+		var elapsedTime = RuntimeServices.InvokeBinaryOperator ("op_Subtraction", Time.time, startTime);
 		// For 125.37 s elapsed this gives minutes 2, seconds 5, fraction 37, shown as 02:05:37.
-		var minutes = (int)Mathf.Floor (RuntimeServices.UnboxSingle (RuntimeServices.InvokeBinaryOperator ("op_Division", esAvanzadoTime, 60)));
-		var seconds = RuntimeServices.UnboxInt32 (RuntimeServices.InvokeBinaryOperator ("op_Modulus", esAvanzadoTime, 60));
-		var fraction = RuntimeServices.UnboxInt32 (RuntimeServices.InvokeBinaryOperator ("op_Modulus", RuntimeServices.InvokeBinaryOperator ("op_Multiply", esAvanzadoTime, 100), 100));
+		var minutes = (int)Mathf.Floor (RuntimeServices.UnboxSingle (RuntimeServices.InvokeBinaryOperator ("op_Division", elapsedTime, 60)));
+		var seconds = RuntimeServices.UnboxInt32 (RuntimeServices.InvokeBinaryOperator ("op_Modulus", elapsedTime, 60));
+		var fraction = RuntimeServices.UnboxInt32 (RuntimeServices.InvokeBinaryOperator ("op_Modulus", RuntimeServices.InvokeBinaryOperator ("op_Multiply", elapsedTime, 100), 100));
 		Timer = String.Format ("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
 	}
 

@@ -47,8 +47,8 @@ public class PitButtons : MonoBehaviour
 		}
 		
 		if (ready) {
-			var ButTooUp = GameObject.Find ("RedButtonDownPit");
-			Destroy (ButTooUp);
+			var redDown = GameObject.Find ("RedButtonDownPit");
+			Destroy (redDown);
 			var Pos = new Vector3 (620.1617f, 0.5709935f, 526.887f);
 			Instantiate (RedButtonUp, Pos, Quaternion.identity);
 		}

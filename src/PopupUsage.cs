@@ -8,8 +8,8 @@ public class PopupUsage : MonoBehaviour {
 	private GUIStyle listStyle;
 	private bool picked = false;
 	private int lvl2Load;
-	private int x;
-	private string y;
+	private int levelNumber;
+	private string levelLabel;
 	private int lvlComp;
 	 public Texture2D texture;
 	void Awake ()
@@ -26,9 +26,9 @@ public class PopupUsage : MonoBehaviour {
 			list = new GUIContent[lvlComp];
 			for(int w = 0; w < lvlComp; w++){
 				// Labels are 1-based: index 0 shows "1", index 2 shows "3".
-				x = w + 1;
-				y = x.ToString ();
-				list[w] = new GUIContent(y);
+				levelNumber = w + 1;
+				levelLabel = levelNumber.ToString ();
+				list[w] = new GUIContent(levelLabel);
 			}
 		}
 		else{

@@ -61,13 +61,13 @@ public class PowerPlantButtons : MonoBehaviour {
 		
 			// Swaps the object named "RedButtonDown" for a raised red button at a fixed world
 			// position.
-			GameObject H = GameObject.Find ("RedButtonDown");
+			GameObject redDown = GameObject.Find ("RedButtonDown");
 			
-			Destroy (H);
+			Destroy (redDown);
 			
-			Vector3 EHVector = new Vector3(737.4186f, 0.3038942f, 973.2326f);					
+			Vector3 location = new Vector3(737.4186f, 0.3038942f, 973.2326f);					
 		
-			Instantiate(RedButtonUp, EHVector, Quaternion.identity);
+			Instantiate(RedButtonUp, location, Quaternion.identity);
 
 		}
 		//while player is colliding, wait

@@ -68,23 +68,21 @@ public enum radarLocationValues { topLeft , topCenter , topRight , middleLeft , 
      }
      public void DrawBlipsForEnemies()
      {
-         GameObject[] go = GameObject.FindGameObjectsWithTag(enemyTag);
-         float maxdist = Mathf.Infinity;
-         Vector3 cc = transform.position;//Player position
+         GameObject[] enemies = GameObject.FindGameObjectsWithTag(enemyTag);
         Texture t;
-         foreach (var go2 in go)
+         foreach (var enemy in enemies)
          {
             t = blip;
             if (checkAIscript)//If we want to use an enemy AI for checking when enemy is chasing to draw different blips
             {
                 // With checkAIscript on, every object carrying enemyTag needs an EnemyAI
                 // component.
-                var enemyAI = (EnemyAI)go2.GetComponent("EnemyAI");
+                var enemyAI = (EnemyAI)enemy.GetComponent("EnemyAI");
 
                 if (enemyAI.isChasing)//This is a bool value
                     t = blipChasing;
             }
-             drawBlip(go2, t);//We call our function for drawing blips for each enemy (given enemytag)
+             drawBlip(enemy, t);//We call our function for drawing blips for each enemy (given enemytag)
          }
      }
      public void setMapLocation()

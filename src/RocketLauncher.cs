@@ -35,11 +35,11 @@ public class RocketLauncher : MonoBehaviour {
 								
 									shot = true;
 									// Requires a child named "LauncherSpawnPoint".
-									Transform temp = Instantiate(bulletPrefab, transform.Find("LauncherSpawnPoint").transform.position, Quaternion.identity) as Transform;
-									temp.gameObject.tag = "Rocket";
+									Transform rocket = Instantiate(bulletPrefab, transform.Find("LauncherSpawnPoint").transform.position, Quaternion.identity) as Transform;
+									rocket.gameObject.tag = "Rocket";
 									// A single force along the launcher's forward, 3000 by
 									// default.
-									temp.rigidbody.AddForce(transform.forward * velocity);
+									rocket.rigidbody.AddForce(transform.forward * velocity);
 			
 									turn = true;
 									// Clearing gotIt means firing again needs another pickup.

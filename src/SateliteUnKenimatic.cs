@@ -4,7 +4,7 @@ using UnityEngine;
 public class SateliteUnKenimatic : MonoBehaviour
 {
 	public float time;
-	Transform me;
+	Transform cone;
 	public SateliteUnKenimatic()
 	{
 		time = 1;
@@ -12,7 +12,7 @@ public class SateliteUnKenimatic : MonoBehaviour
 
 	public void Awake()
 	{
-		me = GameObject.Find("SateliteCone").transform;
+		cone = GameObject.Find("SateliteCone").transform;
 	}
 
 	public void Update()
@@ -25,7 +25,7 @@ public class SateliteUnKenimatic : MonoBehaviour
 	{
 		yield return new WaitForSeconds(time);
 		// Clearing isKinematic lets physics move SateliteCone, time seconds after the bomb.
-		me.GetComponent<Rigidbody>().isKinematic = false;
+		cone.GetComponent<Rigidbody>().isKinematic = false;
 	yield break;
 	}
 }

@@ -44,9 +44,9 @@ public class TowerButtons : MonoBehaviour
 		}
 		if(ready)
 		{
-			GameObject temp;
-			temp = GameObject.Find("RedButtonDown");
-			Destroy(temp);
+			GameObject redDown;
+			redDown = GameObject.Find("RedButtonDown");
+			Destroy(redDown);
 			
 			Vector3 pos;
 			pos.x = 247.2162f;

@@ -37,13 +37,13 @@ public class TurretControl : MonoBehaviour
 		{
 			if(LookAtTarget)
 			{
-				Vector3 sqrdvector3;
-				float lenghtSqrd;
-				sqrdvector3 = (LookAtTarget.position - this.transform.position);
-				lenghtSqrd = sqrdvector3.sqrMagnitude;
+				Vector3 toTarget;
+				float sqrLength;
+				toTarget = (LookAtTarget.position - this.transform.position);
+				sqrLength = toTarget.sqrMagnitude;
 				// Squared lengths are compared to avoid a square root, so InRange 100 means under
 				// 10000.
-				if(lenghtSqrd < (InRange * InRange) && canShoot)
+				if(sqrLength < (InRange * InRange) && canShoot)
 				{
 					shoot(seconds);
 				}

@@ -28,7 +28,7 @@ public class FuelDumpButtonDown : MonoBehaviour
 			// doIt is static and cleared here, so only the first instance to see it in a frame
 			// swaps.
 			doIt = false;
-			System.Object obj = UnityEngine.Object.Instantiate(RedButtonUp, POS, base.transform.rotation);
+			UnityEngine.Object.Instantiate(RedButtonUp, POS, base.transform.rotation);
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}

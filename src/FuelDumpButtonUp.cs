@@ -24,7 +24,7 @@ public class FuelDumpButtonUp : MonoBehaviour
 		if (other.gameObject.tag == "Player" && !didIt)
 		{
 			didIt = true;
-			System.Object replaceButton = UnityEngine.Object.Instantiate(buttonDown, POS, base.transform.rotation);
+			UnityEngine.Object.Instantiate(buttonDown, POS, base.transform.rotation);
 			audio.Play();
 			yield return new WaitForSeconds(0.5f);
 			FuelDumpTank.blow = true;

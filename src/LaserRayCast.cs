@@ -14,7 +14,6 @@ public class LaserRayCast : MonoBehaviour
     {
         Ray ray = new Ray(transform.position, transform.forward);
         RaycastHit raycastHit;
-        raycastHit = (default(RaycastHit));
 
         // Set every frame so the beam follows the object as it moves or turns.
         line.SetPosition(0, ray.origin);

@@ -27,15 +27,13 @@ public class PitRedButtonUp : MonoBehaviour
 	
 	public IEnumerator OnTriggerEnter (Collider other)
 	{
-		Transform replaceButton;
-		
 		if (other.gameObject.tag == "Player" && !(DidIt)) {
 			// DidIt blocks repeat presses during the 0.6 s wait before the swap.
 			DidIt = true;
 			audio.Play ();
 			yield return new WaitForSeconds (0.6f);
 			
-			replaceButton = (Transform)Instantiate (RedButtonDown, transform.position, transform.rotation);
+			Instantiate (RedButtonDown, transform.position, transform.rotation);
 			Destroy (gameObject);
 			// Turning the collider into a trigger and hiding the renderer lets the player pass,
 			// while the door object stays in place.

@@ -26,9 +26,8 @@ public class SateliteDishFire : MonoBehaviour
 	/// </summary>
 	public IEnumerator Smoke()
 	{
-		object spawnInstance;
 		yield return new WaitForSeconds(time);
-		spawnInstance = Instantiate(spawn, transform.position, transform.rotation);
+		Instantiate(spawn, transform.position, transform.rotation);
 	yield break;
 	}
 }

@@ -18,12 +18,11 @@ public class SateliteRedButtonUp : MonoBehaviour
 
 	public System.Collections.IEnumerator OnTriggerEnter(Collider other)
 	{
-		object buttonDownInstance;
 		// didIt ignores repeat triggers during the 0.5 s wait before the button is destroyed.
 		if (other.gameObject.tag == "Player" && !didIt)
 		{
 			didIt = true;
-			buttonDownInstance = Instantiate(buttonDown, POS, transform.rotation);
+			Instantiate(buttonDown, POS, transform.rotation);
 			GetComponent<AudioSource>().Play();
 			yield return new WaitForSeconds(0.5f);
 			TimeBomb.blow = true;

@@ -42,9 +42,9 @@ public class GhostMode : MonoBehaviour
         MoveAround.ghost = true;
         // Moved 200 units up instead of destroyed, so the coroutine keeps running while the pickup
         // is out of reach.
-        float Oldy = transform.position.y + 200;
+        float raisedY = transform.position.y + 200;
         Vector3 destination = transform.position;
-        destination.y = Oldy;
+        destination.y = raisedY;
         transform.position = destination;
         // Ghost mode lasts 120 s in total: 115 s, then the engine sound as a warning, then 5 s
         // more.
